@@ -20,11 +20,17 @@ namespace miniProjectPractice
 
                 Console.Write("DorMessage : Please enter the number of lessons: ");
                 int numberOfClasses;
+                string input;
                 // TryParse fails on non-numeric text and the extra check rejects zero and
                 // negatives, so the array size is at least 1 and the later average never divides
                 // by zero.
-                while (!int.TryParse(Console.ReadLine(), out numberOfClasses) || numberOfClasses <= 0)
+                while (!int.TryParse(input = Console.ReadLine(), out numberOfClasses) || numberOfClasses <= 0)
                 {
+                    // ReadLine gives null once the input has ended, so no answer can come
+                    if (input == null)
+                    {
+                        return;
+                    }
                     Console.Write("DorErr : Invalid input! Please enter a valid number of lessons: ");
                 }
 
@@ -40,8 +46,12 @@ namespace miniProjectPractice
                     Console.Write($"DorMessage : Please enter the grade of Lesson {i + 1}: ");
                     // TryParse writes straight into the array slot; a value outside 0 to 20 stays
                     // there only until the loop asks again, so every stored grade ends in range.
-                    while (!float.TryParse(Console.ReadLine(), out grades[i]) || grades[i] < 0 || grades[i] > 20)
+                    while (!float.TryParse(input = Console.ReadLine(), out grades[i]) || grades[i] < 0 || grades[i] > 20)
                     {
+                        if (input == null)
+                        {
+                            return;
+                        }
                         Console.Write($"DorErr : Invalid input! Please enter a valid grade (0-20) for Lesson {i + 1}: ");
                     }
 

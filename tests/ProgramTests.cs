@@ -2,13 +2,15 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace miniProjectPractice.Tests
 {
     public class ProgramTests
     {
-        // Runs the program's own Main on the given lines and returns what it printed.
+        // Runs the program's own Main on the given lines and returns what it printed; fails if
+        // Main has not ended within ten seconds.
         private static string Run(params string[] lines)
         {
             TextReader originalIn = Console.In;
@@ -20,7 +22,8 @@ namespace miniProjectPractice.Tests
                 Console.SetIn(new StringReader(string.Join("\n", lines) + "\n"));
                 Console.SetOut(output);
                 CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-                Assembly.Load("miniProjectPractice").EntryPoint.Invoke(null, new object[] { new string[0] });
+                Task main = Task.Run(() => Assembly.Load("miniProjectPractice").EntryPoint.Invoke(null, new object[] { new string[0] }));
+                Assert.True(main.Wait(TimeSpan.FromSeconds(10)), "Main did not end");
             }
             finally
             {
@@ -56,6 +59,10 @@ namespace miniProjectPractice.Tests
             Assert.Contains("Your grades in the subjects are: 12, 13", output);
             Assert.Contains("Average: 12.5", output);
             Assert.Contains("------------------------------ Exit ------------------------------", output);
+
+            // Input that ends right after the restart prompt ends the program.
+            output = Run("1", "10");
+            Assert.Equal(0, Count(output, "DorErr"));
         }
 
         [Fact]
@@ -68,6 +75,10 @@ namespace miniProjectPractice.Tests
             Assert.Equal(0, Count(output, "for Lesson 2: "));
             Assert.Contains("Your grades in the subjects are: 0, 20", output);
             Assert.Contains("Average: 10", output);
+
+            // Input that ends while a grade is asked for ends the program.
+            output = Run("2", "15");
+            Assert.Equal(0, Count(output, "DorErr"));
         }
     }
 }
